@@ -24,8 +24,8 @@ namespace GKAnticheat
                     // without showing anything.
                     try
                     {
-                        using (var startupEvent = System.Threading.EventWaitHandle.OpenExisting(ShowEventName))
-                            startupEvent.Set();
+                        using (var showEvent = System.Threading.EventWaitHandle.OpenExisting(ShowEventName))
+                            showEvent.Set();
                     }
                     catch { }
                     return;
